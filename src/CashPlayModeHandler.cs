@@ -1,0 +1,117 @@
+using UnityEngine;
+
+/// <summary>
+/// Lazily created singleton that survives scene loads. It holds the play mode, the game-over
+/// buttons and a shuffled number list.
+/// </summary>
+public class CashPlayModeHandler : MonoBehaviour
+{
+    private static CashPlayModeHandler _Instance;
+    public CashPlayModeHandler.GamePlayMode _emGamePlayMode;
+    private int mGameOverCount;
+    private GUIItemButton mRePlay;
+    private GUIItemButton mMenu;
+    private GUIItemButton mGameCenter;
+    private ScreenManager pSubScreenManager;
+    public int[] RandomNumbers;
+
+    public static CashPlayModeHandler Instance
+    {
+        get
+        {
+            // Unity's overloaded == also treats a destroyed object as null, so a destroyed
+            // instance is replaced by a fresh one on the next access.
+            if ((Object) CashPlayModeHandler._Instance == (Object) null)
+            {
+                GameObject gameObject = new GameObject();
+                gameObject.name = "CashPlayModeHandler";
+                Object.DontDestroyOnLoad((Object) gameObject);
+                gameObject.AddComponent<CashPlayModeHandler>();
+                CashPlayModeHandler._Instance = gameObject.GetComponent<CashPlayModeHandler>();
+                Object.DontDestroyOnLoad((Object) CashPlayModeHandler._Instance.gameObject);
+            }
+            return CashPlayModeHandler._Instance;
+        }
+    }
+
+    private void OnApplicationPause(bool pauseStatus)
+    {
+    }
+
+    public void PlayAsCashPlay(int p)
+    {
+    }
+
+    public void CashPlayAtGameCancle()
+    {
+    }
+
+    public void GameOverCountInNormalMode()
+    {
+        if (this._emGamePlayMode != CashPlayModeHandler.GamePlayMode.NormalMode || this.mGameOverCount++ < 0)
+            return;
+        this.mGameOverCount = 0;
+    }
+
+    /// <summary>
+    /// Must run before mSetActive, which uses these references without checking them. All three
+    /// buttons start enabled.
+    /// </summary>
+    public void SetRefarnceOfGameOverBtn(GUIItemButton pRePlay, GUIItemButton pMenu, GUIItemButton pGameCentre, ScreenManager pSMRef)
+    {
+        this.mRePlay = pRePlay;
+        this.mMenu = pMenu;
+        this.mGameCenter = pGameCentre;
+        this.pSubScreenManager = pSMRef;
+        this.mRePlay.setDisabled(false);
+        this.mMenu.setDisabled(false);
+        this.mGameCenter.setDisabled(false);
+    }
+
+    /// <summary>
+    /// true only re-enables the buttons. false disables them and also closes the sub screen
+    /// manager.
+    /// </summary>
+    public void mSetActive(bool pState)
+    {
+        this.mRePlay.setDisabled(!pState);
+        this.mMenu.setDisabled(!pState);
+        this.mGameCenter.setDisabled(!pState);
+        if (pState)
+            return;
+        this.pSubScreenManager.closeScreenManager();
+    }
+
+    /// <summary>
+    /// Fills the list with 1..n and then swaps each slot with a random one, so the result is always
+    /// a permutation of 1..n. With a length of 0 both loops are skipped and the modulo never runs.
+    /// </summary>
+    public void SetRandomNumbers(int pArrayLength = 10)
+    {
+        int index1 = 0;
+        this.RandomNumbers = new int[pArrayLength];
+        while (index1 < this.RandomNumbers.Length)
+        {
+            this.RandomNumbers[index1] = index1 + 1;
+            ++index1;
+        }
+        int index2 = 0;
+        while (index2 < this.RandomNumbers.Length)
+        {
+            // For example, Random.value 0.37 gives 37 % 10 = 7, and the next line turns that into
+            // slot 8 with n = 10.
+            int index3 = (int) ((double) Random.value * 100.0) % pArrayLength;
+            int index4 = (index3 + 1) % pArrayLength;
+            int randomNumber = this.RandomNumbers[index4];
+            this.RandomNumbers[index4] = this.RandomNumbers[index2];
+            this.RandomNumbers[index2] = randomNumber;
+            ++index2;
+        }
+    }
+
+    public enum GamePlayMode
+    {
+        NormalMode,
+        CashPlayMode,
+    }
+}
