@@ -220,7 +220,7 @@ public class CreateObstacle : MonoBehaviour
             if (collectable == 0)
             {
                 this.mcollectable = Object.Instantiate<GameObject>(this._goCollectable1);
-                this.mcollectable.GetComponent<Collectable>().SetCollectableType(eCollectableType.eCoin);
+                this.mcollectable.GetComponent<Collectable>().SetCollectableType(eCollectableType.Star);
             }
             this.mcollectable.transform.position = cpos;
             this.mCollectableList.Add(this.mcollectable);

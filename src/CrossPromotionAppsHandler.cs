@@ -303,21 +303,21 @@ public class CrossPromotionAppsHandler : MonoBehaviour
         {
             AppInfo TempAppInfo = new AppInfo();
 
-            // ToString on a string field keeps the JSON quotes around the value.
-            TempAppInfo._Name = pJsonList[i].GetField("name").ToString();
-            TempAppInfo._Description = pJsonList[i].GetField("package").ToString();
-            TempAppInfo._GameURL = pJsonList[i].GetField("url").ToString();
-            TempAppInfo._IconURL = pJsonList[i].GetField("icon").ToString();
+            // The string values are read without their JSON quotes.
+            TempAppInfo._Name = pJsonList[i].GetField("name").str;
+            TempAppInfo._Description = pJsonList[i].GetField("package").str;
+            TempAppInfo._GameURL = pJsonList[i].GetField("url").str;
+            TempAppInfo._IconURL = pJsonList[i].GetField("icon").str;
 
             // Landscape screens get the landscape feature graphic, portrait and square screens the
             // portrait one.
             if(DeviceOrientation())
             {
-                TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_landscape").ToString();
+                TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_landscape").str;
             }
             else
             {
-                TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_portrait").ToString();
+                TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_portrait").str;
             }
 
             mFinalAppsData.mAppsList.Add(TempAppInfo);

@@ -141,7 +141,9 @@ public class GameOverScreen : GUIItemsManager {
 	
 	void CrossPromotionMenu()
 	{
-		Application.LoadLevel("StartPage");
+		// Presses are ignored until the promotion, or at once the handler, hands back to the menu.
+		mbCrossPromotion = true;
+		CrossPromotionAppsHandler.Instance.GetPromotedApp(true, () => Application.LoadLevel("StartPage"));
 	}
 	
 	void SubmitScore()

@@ -11,7 +11,9 @@ public enum eObstacleType
 	Island,
 	Amoeba_Shaped_Structure,
 	Y_Shaped_Structure,
-	
+	eObstacleCube = 0,
+	eObstacleCylinder = 1,
+	eObstacleSphere = 2
 }
 
 public enum eCollectableType
@@ -194,7 +196,7 @@ public class LevelManager : MonoBehaviour {
 					iLevelObsLoadIndex =  CashPlayModeHandler.Instance.RandomNumbers[levelNo-30]-1 + 30;
 				}
 		}
-		else if(CashPlayModeHandler.Instance._emGamePlayMode == CashPlayModeHandler.GamePlayMode.FunMode)
+		else if(CashPlayModeHandler.Instance._emGamePlayMode == CashPlayModeHandler.GamePlayMode.NormalMode)
 		{
 			if (levelNo < 15) {
 				iLevelObsLoadIndex = _arrEasyMode [levelNo];

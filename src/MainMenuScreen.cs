@@ -328,6 +328,13 @@ public class MainMenuScreen :GUIItemsManager
                 Debug.Log("Shop Page");
                 _screenManager.LoadScreen("ShopFromMainMenu"); 
             }
+            else if (item.name == "Settings")
+            {
+                // The settings popup opens over the menu, whose input waits for the popup's Cancel.
+                _screenManager.DisableInput();
+                mgoPopUpManager = Instantiate(_goPopUpManager) as GameObject;
+                mgoPopUpManager.GetComponent<ScreenManager>().LoadScreen("Settings");
+            }
          }
 	}
 

@@ -87,7 +87,7 @@ public class Timer : MonoBehaviour {
 				BallMovement._ballMovement.OnGamePause();
 			}
 
-			if(CashPlayModeHandler.Instance._emGamePlayMode== CashPlayModeHandler.eGamePlayMode.Cash)
+			if(CashPlayModeHandler.Instance._emGamePlayMode== CashPlayModeHandler.GamePlayMode.CashPlayMode)
 			{
 				ScoreUpdates._scoreUpdates.ShowShopInfo();
 			}
