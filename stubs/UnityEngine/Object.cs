@@ -83,7 +83,7 @@ namespace UnityEngine
 		{
 			for (; t != typeof(object) && t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly)
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && (f.Attributes & FieldAttributes.NotSerialized) == 0 && !f.IsInitOnly)
 						yield return f;
 		}
 
@@ -174,7 +174,7 @@ namespace UnityEngine
 				if (f.GetValue(c) != null || typeof(Object).IsAssignableFrom(ft) || typeof(Delegate).IsAssignableFrom(ft)) continue;
 				if (ft == typeof(string)) f.SetValue(c, "");
 				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-				else if (ft.IsClass && (typeof(IList).IsAssignableFrom(ft) || ft.IsSerializable)) f.SetValue(c, Activator.CreateInstance(ft, true));
+				else if (ft.IsClass && (typeof(IList).IsAssignableFrom(ft) || (ft.Attributes & TypeAttributes.Serializable) != 0)) f.SetValue(c, Activator.CreateInstance(ft, true));
 			}
 			mComponents.Add(c);
 			if (c is MonoBehaviour) Player.Register((MonoBehaviour)c);
