@@ -96,7 +96,6 @@ public static class Pages
 		AppPromotionScreen promotion = popUp.AddComponent<AppPromotionScreen>();
 		GameObject graphic = Make("FeatureGraphic", popUp);
 		Set(promotion, "mPopUpImage", graphic.AddComponent<Image>());
-		Place(graphic, 0.5f, 0.5f, false).AddComponent<GUITexture>();
 		Place(Make("Play", popUp), 0.5f, 0.2f, false).AddComponent<Button>().onClick = promotion.OnPlayApp;
 		Place(Make("Close", popUp), 0.9f, 0.9f, false).AddComponent<Button>().onClick = promotion.OnClose;
 

@@ -15,23 +15,27 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		// The device's network: every HTTP request goes through a proxy on this machine, which
-		// serves the files of data/; with --offline the proxy is a closed port and nothing answers.
-		bool offline = Array.IndexOf(args, "--offline") >= 0;
-		int port = offline ? ClosedPort() : LocalNetwork.Start(Path.Combine(AppContext.BaseDirectory, "data"));
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
-
-		Pages.Register();
-		Application.LoadLevel(0);
-		Run(1.5f);
+		Boot(Array.IndexOf(args, "--offline") >= 0);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#")) continue;
 			Console.WriteLine("> " + line);
-			Do(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			Do(line);
 		}
+	}
+
+	/// <summary>Sets up the device's network, registers the pages, loads the loading page and lets the launch run.</summary>
+	public static void Boot(bool offline)
+	{
+		// Every HTTP request goes through a proxy on this machine, which serves the files of
+		// data/; offline, the proxy is a closed port and nothing answers.
+		int port = offline ? ClosedPort() : LocalNetwork.Start(Path.Combine(AppContext.BaseDirectory, "data"));
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+		Pages.Register();
+		Application.LoadLevel(0);
+		Run(1.5f);
 	}
 
 	static void Run(float seconds)
@@ -39,8 +43,10 @@ public static class Program
 		for (float t = 0f; t < seconds - 0.001f; t += FRAME) Player.Frame(FRAME);
 	}
 
-	static void Do(string[] w)
+	/// <summary>Does one input line (README.md lists them).</summary>
+	public static void Do(string line)
 	{
+		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (w[0])
 		{
 			case "tap":
@@ -92,7 +98,7 @@ public static class Program
 				Console.WriteLine("unknown line: " + string.Join(" ", w));
 				return;
 		}
-		Run(0.5f);
+		Run(0.4f);
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -131,6 +137,8 @@ public static class Program
 			var picture = go.GetComponent<GUITexture>();
 			if (text != null && text.enabled) Console.WriteLine("  text " + go.name + ": " + text.text);
 			if (picture != null && picture.enabled) Console.WriteLine("  picture " + go.name + (picture.texture == null ? "" : " [" + picture.texture.name + "]"));
+			var image = go.GetComponent<UnityEngine.UI.Image>();
+			if (image != null && image.sprite != null) Console.WriteLine("  image " + go.name + " " + image.sprite.texture.width + "x" + image.sprite.texture.height);
 		}
 	}
 

@@ -99,6 +99,7 @@ namespace UnityEngine
 		public static string GetString(string key) { object v; return sPrefs.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetString(string key, string value) { sPrefs[key] = value; }
 		public static void Save() { }
+		public static void DeleteAll() { sPrefs.Clear(); }
 	}
 
 	public class Ray
