@@ -162,7 +162,12 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponentInternal(typeof(T)); }
+		public T AddComponent<T>() where T : Component
+		{
+			var c = (T)AddComponentInternal(typeof(T));
+			if (activeInHierarchy) Player.Awaken(this);
+			return c;
+		}
 
 		internal Component AddComponentInternal(Type type)
 		{
