@@ -24,6 +24,7 @@ public static class Program
 			Console.WriteLine("> " + line);
 			Do(line);
 		}
+		Player.Broadcast("OnApplicationQuit");
 	}
 
 	/// <summary>Sets up the device's network, registers the pages, loads the loading page and lets the launch run.</summary>

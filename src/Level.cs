@@ -13,7 +13,8 @@ public enum eObstacleType
 	Y_Shaped_Structure,
 	eObstacleCube = 0,
 	eObstacleCylinder = 1,
-	eObstacleSphere = 2
+	eObstacleSphere = 2,
+	
 }
 
 public enum eCollectableType
