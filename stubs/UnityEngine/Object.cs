@@ -213,7 +213,7 @@ namespace UnityEngine
 		public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> mChildren = new List<Transform>();
 		Transform mParent;
@@ -225,7 +225,6 @@ namespace UnityEngine
 		public Transform root { get { return mParent == null ? this : mParent.root; } }
 		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int index) { return mChildren[index]; }
-		public IEnumerator GetEnumerator() { return mChildren.GetEnumerator(); }
 
 		public void SetParent(Transform p)
 		{

@@ -129,9 +129,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		/// <summary>World units per screen point on the ground plane.</summary>
-		public float _unitsPerPoint = 0.1f;
-
 		public static Camera main
 		{
 			get
@@ -144,7 +141,8 @@ namespace UnityEngine
 		/// <summary>A straight-down ray over the ground point that the screen point maps to.</summary>
 		public Ray ScreenPointToRay(Vector3 p)
 		{
-			var ground = new Vector3((p.x - Screen.width / 2f) * _unitsPerPoint, 0f, (p.y - Screen.height / 2f) * _unitsPerPoint);
+			// A tenth of a world unit per screen point.
+			var ground = new Vector3((p.x - Screen.width / 2f) * 0.1f, 0f, (p.y - Screen.height / 2f) * 0.1f);
 			return new Ray(ground + new Vector3(0f, 10f, 0f), new Vector3(0f, -1f, 0f));
 		}
 	}
@@ -224,14 +222,12 @@ namespace UnityEngine
 	public class GUIElement : Behaviour
 	{
 		public Color color = Color.white;
-		/// <summary>Half the element's size in screen points.</summary>
-		public Vector2 _halfSize = new Vector2(30f, 30f);
 
+		/// <summary>True within 30 screen points of the element's place.</summary>
 		public bool HitTest(Vector3 screenPosition)
 		{
 			Vector3 p = transform.position;
-			return Math.Abs(screenPosition.x - p.x * Screen.width) <= _halfSize.x
-				&& Math.Abs(screenPosition.y - p.y * Screen.height) <= _halfSize.y;
+			return Math.Abs(screenPosition.x - p.x * Screen.width) <= 30f && Math.Abs(screenPosition.y - p.y * Screen.height) <= 30f;
 		}
 	}
 	public class GUIText : GUIElement
