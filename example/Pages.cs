@@ -133,8 +133,16 @@ public static class Pages
 		Text("Question", sure.gameObject, "Are you sure?", 0.5f, 0.7f);
 		Button("YES", sure.gameObject);
 		Button("NO", sure.gameObject);
+		DefaultScreen defaultScreen = MakeScreen<DefaultScreen>("DefaultScreen", screens);
+		Picture("Logo", defaultScreen.gameObject, 0.5f, 0.6f);
 		ScreenManager screenManager = Make("ScreenManager").AddComponent<ScreenManager>();
 		screenManager._screens = screens.ToArray();
+		var cashPlayScreens = new List<GameObject>();
+		CashPlayPromoItemManager cashPlay = MakeScreen<CashPlayPromoItemManager>("CashPlayPromo", cashPlayScreens);
+		Button("Close", cashPlay.gameObject);
+		Button("CashPlay", cashPlay.gameObject);
+		ScreenManager cashPlayManager = Make("CashPlayPopUpManager").AddComponent<ScreenManager>();
+		cashPlayManager._screens = cashPlayScreens.ToArray();
 
 		GameObject levelManager = Prefab("LevelManagernew");
 		levelManager.AddComponent<LevelManager>()._lvlNo = Levels();
@@ -144,6 +152,8 @@ public static class Pages
 		gameManager.gameObject.AddComponent<AudioSource>();
 		gameManager._mainScreenManager = screenManager;
 		gameManager._levelManager = levelManager;
+		gameManager._godefaultScreen = defaultScreen.gameObject;
+		gameManager._CashPlayPopUpManager = cashPlayManager;
 		gameManager._aMainMenu = Clip("mainmenu");
 		gameManager._aOffice = Clip("office");
 		gameManager._afarmland = Clip("farmland");

@@ -22,23 +22,6 @@ public class RuleTests
 		Player.Frame(0.02f);
 	}
 
-	static GameObject ScreenPrefab<T>(string name, params string[] buttons) where T : Component
-	{
-		GameObject screen = Player.Prefab(new GameObject(name));
-		screen.AddComponent<T>();
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			var button = new GameObject(buttons[i]);
-			button.transform.SetParent(screen.transform);
-			button.transform.position = new Vector3(0.3f + i * 0.2f, 0.3f, 1f);
-			button.AddComponent<GUITexture>();
-			button.AddComponent<GUIItemButton>();
-			button.AddComponent<MenuItemEntryAnim>()._EndPos = button.transform.position;
-			button.AddComponent<MenuItemExitAnim>()._EndPos = new Vector3(0.5f, 2f, 1f);
-		}
-		return screen;
-	}
-
 	[Fact]
 	public void TapsWaitForTheScreenToSettleAndForInput()
 	{
@@ -65,20 +48,14 @@ public class RuleTests
 	public void ScreensNoLineOpensRunWhenAScreenManagerLoadsThem()
 	{
 		Start.Boot();
-		ScreenManager menuManager = GameManager._gameManager._mainScreenManager;
-		var screens = new List<GameObject>(menuManager._screens);
-		screens.Add(ScreenPrefab<DefaultScreen>("DefaultScreen", "Logo"));
-		screens.Add(ScreenPrefab<CashPlayPromoItemManager>("CashPlayPromo", "Close", "CashPlay"));
-		menuManager._screens = screens.ToArray();
-
-		menuManager.LoadScreen("DefaultScreen");
+		GameManager._gameManager._mainScreenManager.LoadScreen("DefaultScreen");
 		Frames(0.2f);
 		Assert.NotNull(GameObject.Find("DefaultScreen"));
 		Frames(1f);
 		Assert.Null(GameObject.Find("DefaultScreen"));
 		Assert.NotNull(GameObject.Find("MainMenuScreen"));
 
-		menuManager.LoadScreen("CashPlayPromo");
+		GameManager._gameManager._CashPlayPopUpManager.LoadScreen("CashPlayPromo");
 		Frames(0.4f);
 		GameObject close = GameObject.Find("Close");
 		TapNow("Close");
@@ -119,19 +96,22 @@ public class RuleTests
 		Start.Boot();
 		Start.Play("HoleInOne");
 		Assert.Null(GameObject.Find("HoleIndicator"));
-		Vector3 balloon = GameObject.Find("Balloon1(Clone)").transform.position;
-		GameObject cloud = GameObject.Find("Cloud1(Clone)") ?? GameObject.Find("Cloud2(Clone)");
+		GameObject balloon = GameObject.Find("Balloon1(Clone)");
+		Vector3 balloonAt = balloon.transform.position;
+		// Of the five clouds, whichever prefab each picks, the first made starts at once; the n-th waits n × 2.7 s.
+		GameObject cloud = Player.SceneObjects().Find(go => go.name.StartsWith("Cloud"));
 		Vector3 cloudAt = cloud.transform.position;
 
-		Start.Do("hit hole", "wait 0.5");
+		Start.Do("hit hole");
+		Assert.NotEqual(balloonAt, balloon.transform.position);
+		Assert.NotEqual(cloudAt, cloud.transform.position);
+		Start.Do("wait 0.5");
 		float y = GameObject.Find("HoleIndicator").transform.position.y;
 		Assert.InRange(y, 0.5f, 2.5f);
 		Start.Do("wait 0.1");
 		Assert.NotEqual(y, GameObject.Find("HoleIndicator").transform.position.y);
 		Start.Do("wait 1.5");
 		Assert.Null(GameObject.Find("HoleIndicator"));
-		Assert.NotEqual(balloon, GameObject.Find("Balloon1(Clone)").transform.position);
-		Assert.NotEqual(cloudAt, cloud.transform.position);
 		Assert.Equal(Find("Ball(Clone)") + new Vector3(0f, 14f, -50f), Find("BallCamera"));
 	}
 
