@@ -393,8 +393,8 @@ public class BallMovement : MonoBehaviour
 	
 	public void RestartSettings()
 	{
-		// The lives count stays 0 for any game state other than these two.
-		mNoOfLives = 0;
+		// Any game state other than these two starts with 3 lives, as Start gives.
+		mNoOfLives = 3;
 		mNoOfRounds = 0;
 
         if (GameSceneHandler.Instance._eGameStates == GameSceneHandler.eGameStates.M_Sports_Mode)

@@ -258,6 +258,7 @@ public class CreateObstacle : MonoBehaviour
         while (num < 5)
         {
             this.mgoCloud[num] = Object.Instantiate<GameObject>(this._gocloud[Random.Range(0, 2)]);
+            this.mCreatedObjList.Add(this.mgoCloud[num]);
             // A per-iteration copy. A closure over num would see 5 after the loop and index past
             // the array.
             int timeNo = num;

@@ -291,6 +291,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
         }
         catch (System.Exception)
         {
+            miPromotedGameCount = mFinalAppsData.mAppsList.Count;
             if (_IsDebugMode)
                 Debug.LogError("exception raised while loading text file");
         }
@@ -298,7 +299,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
 
     void UpdateFinalData(List<JSONObject> pJsonList)
     {
-        mFinalAppsData.mAppsList.Clear();
+        PromotedApps tFinalAppsData = new PromotedApps();
         for (int i = 0; i < miPromotedGameCount; ++i)
         {
             AppInfo TempAppInfo = new AppInfo();
@@ -320,8 +321,9 @@ public class CrossPromotionAppsHandler : MonoBehaviour
                 TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_portrait").str;
             }
 
-            mFinalAppsData.mAppsList.Add(TempAppInfo);
+            tFinalAppsData.mAppsList.Add(TempAppInfo);
         }
+        mFinalAppsData = tFinalAppsData;
         SetRandomNumbers(miPromotedGameCount);
     }
 
@@ -340,8 +342,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
             hasConnection = false;
         }
 
-        // When offline the loading screen is stopped and the callback fires, but the download
-        // still goes on below.
+        // When offline the loading screen is stopped, the callback fires and nothing more is shown.
         if (!hasConnection)
         {
             if (_IsDebugMode)
@@ -353,6 +354,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
             {
                 mCallBack();
             }
+            yield break;
         }
 
         if (pIndex == pDownloadDatas.Count)
@@ -382,7 +384,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
 
             yield return imageLink;
 
-            if (string.IsNullOrEmpty(imageLink.error))
+            if (imageLink != null && string.IsNullOrEmpty(imageLink.error))
             {
                 imageLink.LoadImageIntoTexture(tTex);
                 tTex.anisoLevel = 0;

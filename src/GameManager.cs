@@ -65,7 +65,9 @@ public class GameManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("firstTime",0);
 		PlayerPrefs.SetInt("starcount",0);
-		DataHandler.SetBestScore(0);
+		// Best scores are kept per mode, so each mode's key is zeroed.
+		foreach (string mode in new string[] { "HoleInOne", "ExtraLife", "TimeTrials" })
+			PlayerPrefs.SetInt("bestScore" + mode, 0);
 		DataHandler.SetBestTimePlayedRecord(0);
 		DataHandler.SetAdsDisplayStatus(0 );
 

@@ -246,6 +246,9 @@ public class GameOverScreen : GUIItemsManager {
 	/// </summary>
 	void SetTextPosition(Vector3 currentScoreTextPos,Vector3 bestScoreTextPos,Vector3 roundsTextPos)
 	{
+		_goCurrentScore.transform.position = currentScoreTextPos;
+		_goCurrentScore.GetComponent<MenuItemEntryAnim>()._EndPos = currentScoreTextPos;
+		_goCurrentScore.GetComponent<MenuItemExitAnim>()._EndPos = currentScoreTextPos;
 		
 		_goBestScore.transform.position = bestScoreTextPos;
 		_goBestScore.GetComponent<MenuItemEntryAnim>()._EndPos = bestScoreTextPos;

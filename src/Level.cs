@@ -136,8 +136,8 @@ public class LevelManager : MonoBehaviour {
 						// left, in ExtraLife by lives kept. The increment below then makes the
 						// next level 16 or 31.
 						if (ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () > 20 && ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () < 25 && Timer._timer.getSeconds () > 20) {
-								RandomizeArray ();
 								_levelNo = 30;
+								RandomizeArray ();
 						} else if (ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () > 5 && ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted ()  < 10 && Timer._timer.getSeconds () > 40) {
 								RandomizeArray ();
 								_levelNo = 15;
@@ -145,8 +145,8 @@ public class LevelManager : MonoBehaviour {
 				} else if (DataHandler.GetGameMode () == "ExtraLife") {
 						if(BallMovement._ballMovement != null){
 								if (ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () > 20 && ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () < 25 && BallMovement._ballMovement.GetLifeCount () == 2) {
-										RandomizeArray ();
 										_levelNo = 30;
+										RandomizeArray ();
 								} else if (ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () > 5 && ScoreUpdates._scoreUpdates.GetTotalRoundsCompleted () < 10 && BallMovement._ballMovement.GetLifeCount () == 3) {
 										RandomizeArray ();
 										_levelNo = 15;
@@ -158,11 +158,13 @@ public class LevelManager : MonoBehaviour {
 				if (_levelNo < _lvlNo.Length-1)
 				{
 						_levelNo ++;
+						if (_levelNo == 30)
+								RandomizeArray ();
 				}
 				else if (_levelNo >= _lvlNo.Length-1)
 				{
-						RandomizeArray ();
 						_levelNo = 0;
+						RandomizeArray ();
 						
 				}
 				LoadLevel (_levelNo);

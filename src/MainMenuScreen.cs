@@ -293,6 +293,7 @@ public class MainMenuScreen :GUIItemsManager
 
 			else if (item.name == "SoundOff")
 			{
+				AudioListener.volume = 1;
 				UnMuteSound();
 
 				_goSoundOn.SetActive(true);

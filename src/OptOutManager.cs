@@ -83,6 +83,7 @@ public class OptOutManager : GUIItemsManager
 		}
 		else if(item.name == "SoundOff")
 		{
+			AudioListener.volume = 1;
 			UnMuteSound();
 			_goSoundOn.SetActive(true);
 			_goSoundOff.SetActive(false);

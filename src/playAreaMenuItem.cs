@@ -482,15 +482,15 @@ public class playAreaMenuItem : GUIItemsManager
 	/// <param name="vel">Vel.</param>
 	public void SetWindVelocity(float vel)
 	{
-		// The angle is kept unchanged for the range checks; only vel is wrapped into 0 to 360.
+		// A negative angle is wrapped into 0 to 360 before the range checks.
 		// Values between 0 and 10 point left; 350 up to 360 point right, and the shown value is
 		// 360 minus vel, e.g. 355 shows 5.0.
-		float velocity = vel;
 		if(vel < 0 )
 	    {
 			vel = (360 + vel);
 
 		}
+		float velocity = vel;
 		if(velocity > 0 && velocity < 10)
 		{
 			_goWindDirection.SetActive(true);

@@ -30,7 +30,7 @@ public class JobTests
 	public void MainMenuAnswersItsButtonsAndQuitsOnTheBackKey()
 	{
 		string output = Start.Run("tap SoundOn", "look", "tap Achievement", "tap Leaderboard", "tap Settings", "look",
-			"tap Cancel", "tap GoToShopBtn", "look", "tap Back", "look", "key Escape", "look");
+			"tap Cancel", "tap GoToShopBtn", "look", "tap Back", "look", "tap SoundOff", "tap Achievement", "key Escape", "look");
 
 		List<string> looks = Start.Looks(output);
 		InOrder(output, "Sound: mainmenu", "> tap SoundOn", "Sound: button", "Platform: Show_Achievement", "Platform: Show_Score");
@@ -39,6 +39,7 @@ public class JobTests
 		Assert.Contains("picture OptOutOn", looks[1]);
 		Assert.Contains("picture RemoveAds", looks[2]);
 		Assert.Contains("picture SoundOff", looks[3]);
+		InOrder(output, "> tap SoundOff", "> tap Achievement", "Sound: button");
 		Assert.EndsWith("Platform: ApplicationQuit\n", output);
 	}
 

@@ -113,6 +113,10 @@ public class RuleTests
 		Start.Do("wait 1.5");
 		Assert.Null(GameObject.Find("HoleIndicator"));
 		Assert.Equal(Find("Ball(Clone)") + new Vector3(0f, 14f, -50f), Find("BallCamera"));
+
+		GameManager._gameManager.LoadLevelMode();
+		Player.Frame(0.02f);
+		Assert.Equal(5, Player.SceneObjects().FindAll(go => go.name.StartsWith("Cloud")).Count);
 	}
 
 	static Vector3 Find(string name)
@@ -135,6 +139,51 @@ public class RuleTests
 		Assert.Equal(1, ScoreUpdates._scoreUpdates.GetFinalScore());
 		Assert.Equal(2, ScoreUpdates._scoreUpdates.GetTimePlayedinMins(125));
 		Assert.Equal(5, ScoreUpdates._scoreUpdates.GetTimePlayedinSec(125));
+	}
+
+	[Fact]
+	public void RestartLivesWindAndCashPlayLevelsKeepToTheirRanges()
+	{
+		Start.Boot();
+		Start.Play("ExtraLife");
+		GameSceneHandler.Instance._eGameStates = GameSceneHandler.eGameStates.None;
+		LevelManager._CS_levelManager.OnRestartLevel();
+		Assert.Equal(3, BallMovement._ballMovement.GetLifeCount());
+
+		playAreaMenuItem._playAreaMenuItem.SetWindVelocity(-5f);
+		Assert.Equal("5.0", Start.Find<GUIText>("WindVelocity").text);
+
+		// With one life lost, round 21 jumps to the hard band; a second lost life stops more jumps. Play then
+		// wraps to level 0 and steps on through the hard band.
+		CashPlayModeHandler.Instance._emGamePlayMode = CashPlayModeHandler.GamePlayMode.CashPlayMode;
+		Start.Do("hit border", "wait 1");
+		for (int round = 1; round <= 69; round++)
+			Start.Do("hit hole", "wait 1", round == 21 ? "hit border" : "wait 0");
+		Assert.Equal(39, LevelManager._CS_levelManager._levelNo);
+	}
+
+	[Fact]
+	public void APromotedAppsListMissingAFieldShowsNoAppAndGoesOn()
+	{
+		string list = Path.Combine(Path.GetTempPath(), "apps-missing-field.json");
+		File.WriteAllText(list, "[{\"name\": \"Puzzle Garden\"}]");
+		string url = Pages.sPromotionListUrl;
+		Pages.sPromotionListUrl = new System.Uri(list).AbsoluteUri;
+		try
+		{
+			Start.Boot();
+			for (int home = 0; home < 2; home++)
+			{
+				Start.Play("HoleInOne");
+				Start.Do("hit border", "wait 46", "tap Home", "wait 1");
+			}
+		}
+		finally
+		{
+			Pages.sPromotionListUrl = url;
+		}
+		Assert.NotNull(GameObject.Find("MainMenuScreen"));
+		Assert.Null(GameObject.Find("AppPromotionScreen(Clone)"));
 	}
 
 	[Fact]
