@@ -273,7 +273,7 @@ public class BallMovement : MonoBehaviour
         // The time bonus is given only in TimeTrials when the play mode is Cash.
         if (DataHandler.GetGameMode() == "TimeTrials")
 		{
-			if((int)CashPlayModeHandler.Instance._emGamePlayMode==(int)CashPlayModeHandler.GamePlayMode.CashPlayMode)
+			if(CashPlayModeHandler.Instance._emGamePlayMode==CashPlayModeHandler.GamePlayMode.CashPlayMode)
 			{
 				UpdateTimeCount();
 			}

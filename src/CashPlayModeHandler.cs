@@ -21,14 +21,14 @@ public class CashPlayModeHandler : MonoBehaviour
         {
             // Unity's overloaded == also treats a destroyed object as null, so a destroyed
             // instance is replaced by a fresh one on the next access.
-            if ((Object) CashPlayModeHandler._Instance == (Object) null)
+            if (CashPlayModeHandler._Instance == null)
             {
                 GameObject gameObject = new GameObject();
                 gameObject.name = "CashPlayModeHandler";
-                Object.DontDestroyOnLoad((Object) gameObject);
+                Object.DontDestroyOnLoad(gameObject);
                 gameObject.AddComponent<CashPlayModeHandler>();
                 CashPlayModeHandler._Instance = gameObject.GetComponent<CashPlayModeHandler>();
-                Object.DontDestroyOnLoad((Object) CashPlayModeHandler._Instance.gameObject);
+                Object.DontDestroyOnLoad(CashPlayModeHandler._Instance.gameObject);
             }
             return CashPlayModeHandler._Instance;
         }
@@ -100,7 +100,7 @@ public class CashPlayModeHandler : MonoBehaviour
         {
             // For example, Random.value 0.37 gives 37 % 10 = 7, and the next line turns that into
             // slot 8 with n = 10.
-            int index3 = (int) ((double) Random.value * 100.0) % pArrayLength;
+            int index3 = (int) (Random.value * 100.0) % pArrayLength;
             int index4 = (index3 + 1) % pArrayLength;
             int randomNumber = this.RandomNumbers[index4];
             this.RandomNumbers[index4] = this.RandomNumbers[index2];

@@ -44,6 +44,6 @@ public class CashPlayPromoItemManager : GUIItemsManager
 
     private void managerExitCallBack()
     {
-        UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 }

@@ -37,13 +37,13 @@ public class Collectable : MonoBehaviour
         {
             ScoreUpdates._scoreUpdates.UpdateStarCount();
             SoundHandler._cs_soundHandler.PlaySound("star");
-            ((Renderer) ((Component) this.transform).GetComponent<MeshRenderer>()).enabled = false;
+            this.transform.GetComponent<MeshRenderer>().enabled = false;
             this._goStarCollectEffect.SetActive(true);
             // A copy of the effect is placed where the star was. Destroy takes effect at the end
             // of the frame, so the name checks below still run, and none of them match.
             this.mgoStarCollectEffect = Object.Instantiate<GameObject>(this._goStarCollectEffect);
             this.mgoStarCollectEffect.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
-            Object.Destroy((Object) this.gameObject);
+            Object.Destroy(this.gameObject);
         }
         GameObject gameObject = this.gameObject;
         if (gameObject.name == "10")
@@ -84,6 +84,6 @@ public class Collectable : MonoBehaviour
 
     private void RotateObject()
     {
-        Animations.Rotate(this.gameObject, this.transform.eulerAngles, new Vector3(this.transform.eulerAngles.x, 360f, this.transform.eulerAngles.z), 2f, 0.1f, _EaseType.linear, -1, false, false, (CallBack) null);
+        Animations.Rotate(this.gameObject, this.transform.eulerAngles, new Vector3(this.transform.eulerAngles.x, 360f, this.transform.eulerAngles.z), 2f, 0.1f, _EaseType.linear, -1, false, false, null);
     }
 }

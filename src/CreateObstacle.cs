@@ -120,11 +120,11 @@ public class CreateObstacle : MonoBehaviour
             this._csBalloonMovement2 = this.mgoBalloon2.GetComponent<BalloonMovement>();
             this.mplayAreaBg.transform.position = new Vector3(0.0f, 44.3f, 71.4f);
             this.mplayAreaBg.transform.localScale = new Vector3(120f, 100f, 10f);
-            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = (Texture) this._tHoleinOne;
+            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = this._tHoleinOne;
             // These are shared material assets, so every renderer using them changes. The loop
             // needs at least six entries.
             for (int index = 0; index < 6; ++index)
-                this._marrGrassMat[index].mainTexture = (Texture) this._tGreenGrass;
+                this._marrGrassMat[index].mainTexture = this._tGreenGrass;
             this.mplayGround.transform.Find("fenceExtraLife").gameObject.SetActive(false);
             this.mplayGround.transform.Find("fenceHoleInOne").gameObject.SetActive(true);
         }
@@ -132,9 +132,9 @@ public class CreateObstacle : MonoBehaviour
         {
             this.mplayAreaBg.transform.position = new Vector3(0.0f, 28f, 61.4f);
             this.mplayAreaBg.transform.localScale = new Vector3(118f, 75f, 10f);
-            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = (Texture) this._tExtraLife;
+            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = this._tExtraLife;
             for (int index = 0; index < 6; ++index)
-                this._marrGrassMat[index].mainTexture = (Texture) this._tGreenGrass;
+                this._marrGrassMat[index].mainTexture = this._tGreenGrass;
             this.mplayGround.transform.Find("fenceHoleInOne").gameObject.SetActive(false);
             this.mplayGround.transform.Find("fenceExtraLife").gameObject.SetActive(true);
         }
@@ -142,9 +142,9 @@ public class CreateObstacle : MonoBehaviour
         {
             this.mplayAreaBg.transform.position = new Vector3(0.0f, 25f, 130f);
             this.mplayAreaBg.transform.localScale = new Vector3(175f, 125f, 10f);
-            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = (Texture) this._tTimeTrials;
+            this.mplayAreaBg.GetComponent<Renderer>().material.mainTexture = this._tTimeTrials;
             for (int index = 0; index < 6; ++index)
-                this._marrGrassMat[index].mainTexture = (Texture) this._tBlueGrass;
+                this._marrGrassMat[index].mainTexture = this._tBlueGrass;
             this.mplayGround.transform.Find("fenceHoleInOne").gameObject.SetActive(false);
             this.mplayGround.transform.Find("fenceExtraLife").gameObject.SetActive(false);
         }
@@ -164,8 +164,8 @@ public class CreateObstacle : MonoBehaviour
             this.mrayInside1 = Camera.main.ScreenPointToRay(Input.mousePosition);
             // While the button is held, this raycasts each frame and keeps the first "obstacle" it
             // hits. Nothing here clears mselectedtempObs, so later hits are ignored.
-            if (Physics.Raycast(this.mrayInside1, out this.mhit) && !((Object) this.mhit.collider == (Object) null) && (!((Object) this.mselectedtempObs != (Object) null) && ((Component) this.mhit.collider).tag == "obstacle"))
-                this.mselectedtempObs = ((Component) this.mhit.transform).gameObject;
+            if (Physics.Raycast(this.mrayInside1, out this.mhit) && this.mhit.collider != null && this.mselectedtempObs == null && this.mhit.collider.tag == "obstacle")
+                this.mselectedtempObs = this.mhit.transform.gameObject;
         }
         if (!Input.GetMouseButtonUp(0))
             return;
@@ -236,15 +236,15 @@ public class CreateObstacle : MonoBehaviour
         // Wind in [0, 10) sends the balloons left, and any other value, including a negative one,
         // sends them right. The integer Random.Range excludes its maximum, so Range(1, 3) yields 1
         // or 2.
-        if ((double) this.mfWindVelocity >= 0.0 && (double) this.mfWindVelocity < 10.0)
+        if (this.mfWindVelocity >= 0.0 && this.mfWindVelocity < 10.0)
         {
-            this._csBalloonMovement1.SetPosition("MoveLeft", new Vector3((float) Random.Range(1, 3), (float) Random.Range(-3, 0), (float) Random.Range(0, 10)));
-            this._csBalloonMovement2.SetPosition("MoveLeft", new Vector3((float) Random.Range(10, 20), (float) Random.Range(0, 5), (float) Random.Range(0, 20)));
+            this._csBalloonMovement1.SetPosition("MoveLeft", new Vector3(Random.Range(1, 3), Random.Range(-3, 0), Random.Range(0, 10)));
+            this._csBalloonMovement2.SetPosition("MoveLeft", new Vector3(Random.Range(10, 20), Random.Range(0, 5), Random.Range(0, 20)));
         }
         else
         {
-            this._csBalloonMovement1.SetPosition("MoveRight", new Vector3((float) Random.Range(-1, -3), (float) Random.Range(-3, 0), (float) Random.Range(0, 10)));
-            this._csBalloonMovement2.SetPosition("MoveRight", new Vector3((float) Random.Range(-10, -20), (float) Random.Range(0, 5), (float) Random.Range(0, 20)));
+            this._csBalloonMovement1.SetPosition("MoveRight", new Vector3(Random.Range(-1, -3), Random.Range(-3, 0), Random.Range(0, 10)));
+            this._csBalloonMovement2.SetPosition("MoveRight", new Vector3(Random.Range(-10, -20), Random.Range(0, 5), Random.Range(0, 20)));
         }
     }
 
@@ -262,11 +262,11 @@ public class CreateObstacle : MonoBehaviour
             // A per-iteration copy. A closure over num would see 5 after the loop and index past
             // the array.
             int timeNo = num;
-            CallBack call = (CallBack) (fun =>
+            CallBack call = fun =>
             {
                 CloudMovement1(this.mgoCloud[timeNo]);
-            });
-            Animations.Move(this.mgoCloud[num], this.mgoCloud[num].transform.position, new Vector3(27f, (float) Random.Range(20, 30), -30f), 15f, (float) num * 2.7f, _EaseType.linear, -1, false, false, call);
+            };
+            Animations.Move(this.mgoCloud[num], this.mgoCloud[num].transform.position, new Vector3(27f, Random.Range(20, 30), -30f), 15f, num * 2.7f, _EaseType.linear, -1, false, false, call);
             ++num;
         }
     }
@@ -277,18 +277,18 @@ public class CreateObstacle : MonoBehaviour
     /// </summary>
     private void CloudMovement1(GameObject obj1)
     {
-        Animations.Move(obj1, obj1.transform.position, new Vector3(27f, (float) Random.Range(22, 30), -30f), 15f, 0.1f, _EaseType.linear, 0, false, false, (CallBack) (fun =>
+        Animations.Move(obj1, obj1.transform.position, new Vector3(27f, Random.Range(22, 30), -30f), 15f, 0.1f, _EaseType.linear, 0, false, false, fun =>
         {
             CloudMovement2(obj1);
-        }));
+        });
     }
 
     private void CloudMovement2(GameObject obj2)
     {
-        Animations.Move(obj2, obj2.transform.position, new Vector3(27f, (float) Random.Range(22, 30), -30f), 15f, 0.1f, _EaseType.linear, 0, false, false, (CallBack) (fun =>
+        Animations.Move(obj2, obj2.transform.position, new Vector3(27f, Random.Range(22, 30), -30f), 15f, 0.1f, _EaseType.linear, 0, false, false, fun =>
         {
             CloudMovement1(obj2);
-        }));
+        });
     }
 
     private void AnimationHoleArrow(GameObject obj, Vector3 pos)
@@ -296,8 +296,8 @@ public class CreateObstacle : MonoBehaviour
         // The arrow sits 23 units toward −z from the ground's position and bobs from y 2.5 to 0.5.
         // Its completion callback hides it.
         obj.transform.position = new Vector3(pos.x, 2.5f, -23f + pos.z);
-        Animations.Fade(obj, 1f, 0.5f, 0.6f, 0.1f, _EaseType.linear, 2, false, false, (CallBack) null);
-        Animations.Move(obj, new Vector3(pos.x, 2.5f, -23f + pos.z), new Vector3(pos.x, 0.5f, -23f + pos.z), 0.6f, 0.1f, _EaseType.linear, 2, false, false, (CallBack) (fun => this.DisableArrow()));
+        Animations.Fade(obj, 1f, 0.5f, 0.6f, 0.1f, _EaseType.linear, 2, false, false, null);
+        Animations.Move(obj, new Vector3(pos.x, 2.5f, -23f + pos.z), new Vector3(pos.x, 0.5f, -23f + pos.z), 0.6f, 0.1f, _EaseType.linear, 2, false, false, fun => this.DisableArrow());
     }
 
     private void DisableArrow()
@@ -314,37 +314,37 @@ public class CreateObstacle : MonoBehaviour
         ++this.mObstcleCount;
         if (type == "Cube")
         {
-            if ((Object) this.mcube == (Object) null)
+            if (this.mcube == null)
             {
                 this.mcube = Object.Instantiate<GameObject>(this._goCube);
                 this.mcube.GetComponent<Obstacle>().SetObstacleType(eObstacleType.eObstacleCube);
                 this.mObstacleList.Add(this.mcube);
             }
-            this.mcube = (GameObject) null;
+            this.mcube = null;
         }
         else if (type == "Cylinder")
         {
-            if ((Object) this.mcylinder == (Object) null)
+            if (this.mcylinder == null)
             {
                 this.mcylinder = Object.Instantiate<GameObject>(this._goCylinder);
                 this.mcylinder.GetComponent<Obstacle>().SetObstacleType(eObstacleType.eObstacleCylinder);
                 this.mObstacleList.Add(this.mcylinder);
-                Debug.Log((object) "cylinder created");
+                Debug.Log("cylinder created");
             }
-            this.mcylinder = (GameObject) null;
+            this.mcylinder = null;
         }
         else
         {
             if (!(type == "Sphere"))
                 return;
-            if ((Object) this.msphere == (Object) null)
+            if (this.msphere == null)
             {
                 this.msphere = Object.Instantiate<GameObject>(this._goSphere);
                 this.msphere.GetComponent<Obstacle>().SetObstacleType(eObstacleType.eObstacleSphere);
                 this.mObstacleList.Add(this.msphere);
-                Debug.Log((object) "sphere created");
+                Debug.Log("sphere created");
             }
-            this.msphere = (GameObject) null;
+            this.msphere = null;
         }
     }
 
@@ -365,7 +365,7 @@ public class CreateObstacle : MonoBehaviour
     public void ClearGameElement()
     {
         foreach (GameObject mCreatedObj in this.mCreatedObjList)
-            Object.Destroy((Object) mCreatedObj);
+            Object.Destroy(mCreatedObj);
         this.mCreatedObjList.Clear();
     }
 

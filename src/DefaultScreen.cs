@@ -12,7 +12,7 @@ public class DefaultScreen : GUIItemsManager
     /// </summary>
     public override void OnEntryAnimationCompleted()
     {
-        Debug.Log((object) "entry anim enter");
+        Debug.Log("entry anim enter");
         this.State = eGUI_ITEMS_MANAGER_STATE.Exiting;
         this.onExitCompleteCallBack = new actionComplete(this.CustomDestroy);
     }
@@ -25,6 +25,6 @@ public class DefaultScreen : GUIItemsManager
 
     private void CustomDestroy()
     {
-        Object.Destroy((Object) this.gameObject);
+        Object.Destroy(this.gameObject);
     }
 }
