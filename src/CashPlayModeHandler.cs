@@ -88,24 +88,24 @@ public class CashPlayModeHandler : MonoBehaviour
     /// </summary>
     public void SetRandomNumbers(int pArrayLength = 10)
     {
-        int index1 = 0;
+        int i = 0;
         this.RandomNumbers = new int[pArrayLength];
-        while (index1 < this.RandomNumbers.Length)
+        while (i < this.RandomNumbers.Length)
         {
-            this.RandomNumbers[index1] = index1 + 1;
-            ++index1;
+            this.RandomNumbers[i] = i + 1;
+            ++i;
         }
-        int index2 = 0;
-        while (index2 < this.RandomNumbers.Length)
+        int slot = 0;
+        while (slot < this.RandomNumbers.Length)
         {
             // For example, Random.value 0.37 gives 37 % 10 = 7, and the next line turns that into
             // slot 8 with n = 10.
-            int index3 = (int) (Random.value * 100.0) % pArrayLength;
-            int index4 = (index3 + 1) % pArrayLength;
-            int randomNumber = this.RandomNumbers[index4];
-            this.RandomNumbers[index4] = this.RandomNumbers[index2];
-            this.RandomNumbers[index2] = randomNumber;
-            ++index2;
+            int rnd = (int) (Random.value * 100.0) % pArrayLength;
+            int nextIndex = (rnd + 1) % pArrayLength;
+            int temp = this.RandomNumbers[nextIndex];
+            this.RandomNumbers[nextIndex] = this.RandomNumbers[slot];
+            this.RandomNumbers[slot] = temp;
+            ++slot;
         }
     }
 

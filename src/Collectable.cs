@@ -45,8 +45,7 @@ public class Collectable : MonoBehaviour
             this.mgoStarCollectEffect.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
             Object.Destroy(this.gameObject);
         }
-        GameObject gameObject = this.gameObject;
-        if (gameObject.name == "10")
+        if (this.gameObject.name == "10")
         {
             ScoreUpdates._scoreUpdates.OnTokenBonus(10);
             SoundHandler._cs_soundHandler.PlaySound("star");
@@ -54,19 +53,19 @@ public class Collectable : MonoBehaviour
             // them again.
             this.gameObject.SetActive(false);
         }
-        else if (gameObject.name == "20")
+        else if (this.gameObject.name == "20")
         {
             ScoreUpdates._scoreUpdates.OnTokenBonus(20);
             SoundHandler._cs_soundHandler.PlaySound("star");
             this.gameObject.SetActive(false);
         }
-        else if (gameObject.name == "30")
+        else if (this.gameObject.name == "30")
         {
             ScoreUpdates._scoreUpdates.OnTokenBonus(30);
             SoundHandler._cs_soundHandler.PlaySound("star");
             this.gameObject.SetActive(false);
         }
-        else if (gameObject.name == "40")
+        else if (this.gameObject.name == "40")
         {
             ScoreUpdates._scoreUpdates.OnTokenBonus(40);
             SoundHandler._cs_soundHandler.PlaySound("star");
@@ -74,7 +73,7 @@ public class Collectable : MonoBehaviour
         }
         else
         {
-            if (!(gameObject.name == "50"))
+            if (!(this.gameObject.name == "50"))
                 return;
             ScoreUpdates._scoreUpdates.OnTokenBonus(50);
             SoundHandler._cs_soundHandler.PlaySound("star");

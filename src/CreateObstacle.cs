@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class CreateObstacle : MonoBehaviour
 {
-    private Ray mrayInside1;
+    private Ray mray;
     private RaycastHit mhit;
     private int mObstcleCount;
     private float mfWindVelocity;
@@ -44,7 +44,7 @@ public class CreateObstacle : MonoBehaviour
     private GameObject mgoBalloon2;
     private GameObject mgocloud1;
     private GameObject mgocloud2;
-    private GameObject mselectedtempObs;
+    private GameObject mselectedObs;
     private GameObject mgoHoleIndicator;
     private LevelManager _cs_levelManager;
     private GameManager _cs_gameManager;
@@ -161,11 +161,11 @@ public class CreateObstacle : MonoBehaviour
             this.mrun = true;
         if (this.mrun)
         {
-            this.mrayInside1 = Camera.main.ScreenPointToRay(Input.mousePosition);
+            this.mray = Camera.main.ScreenPointToRay(Input.mousePosition);
             // While the button is held, this raycasts each frame and keeps the first "obstacle" it
-            // hits. Nothing here clears mselectedtempObs, so later hits are ignored.
-            if (Physics.Raycast(this.mrayInside1, out this.mhit) && this.mhit.collider != null && this.mselectedtempObs == null && this.mhit.collider.tag == "obstacle")
-                this.mselectedtempObs = this.mhit.transform.gameObject;
+            // hits. Nothing here clears mselectedObs, so later hits are ignored.
+            if (Physics.Raycast(this.mray, out this.mhit) && this.mhit.collider != null && this.mselectedObs == null && this.mhit.collider.tag == "obstacle")
+                this.mselectedObs = this.mhit.transform.gameObject;
         }
         if (!Input.GetMouseButtonUp(0))
             return;
@@ -174,20 +174,19 @@ public class CreateObstacle : MonoBehaviour
 
     public void LoadLevelObstacle(int levelNo)
     {
-        int length1 = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfObstacle.Length;
-        int length2 = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfCollectable.Length;
+        int obstacleCount = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfObstacle.Length;
+        int collectableCount = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfCollectable.Length;
         this.mplayGround.transform.eulerAngles = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo]._angleOfRotation;
         this.mplayGround.transform.position = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo]._posOfGround;
-        Transform transform1 = this.mplayGround.transform;
         // Background z = base z + ground z − 14. For example, HoleInOne base 71.4 with ground z 20
         // gives 77.4.
-        this.mplayAreaBg.transform.position = new Vector3(this.mplayAreaBg.transform.position.x, this.mplayAreaBg.transform.position.y, this.mvplayAreaPos.z + transform1.position.z - 14f);
+        this.mplayAreaBg.transform.position = new Vector3(this.mplayAreaBg.transform.position.x, this.mplayAreaBg.transform.position.y, this.mvplayAreaPos.z + this.mplayGround.transform.position.z - 14f);
         // Wind is taken from the level data's z rotation as entered, not read back from the
         // transform.
         this.mfWindVelocity = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo]._angleOfRotation.z;
         this.mgoHoleIndicator.SetActive(true);
-        this.AnimationHoleArrow(this.mgoHoleIndicator, transform1.position);
-        for (int index = 0; index < length1; ++index)
+        this.AnimationHoleArrow(this.mgoHoleIndicator, this.mplayGround.transform.position);
+        for (int index = 0; index < obstacleCount; ++index)
         {
             int type = (int) this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfObstacle[index]._type;
             Vector3 rotation = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfObstacle[index]._rotation;
@@ -213,7 +212,7 @@ public class CreateObstacle : MonoBehaviour
             this.mObs.transform.localScale = scale;
             this.mObstacleList.Add(this.mObs);
         }
-        for (int index = 0; index < length2; ++index)
+        for (int index = 0; index < collectableCount; ++index)
         {
             int collectable = (int) this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfCollectable[index]._eCtype;
             Vector3 cpos = this._cs_gameManager._levelManager.GetComponent<LevelManager>()._lvlNo[levelNo].noOfCollectable[index]._Cpos;

@@ -489,9 +489,8 @@ public class CrossPromotionAppsHandler : MonoBehaviour
         else
         {
             mCallBack = pCallback;
-            AppInfo tAppInfo = new AppInfo();
             // The shuffled numbers run from 1, so 1 is subtracted to get the list index.
-            tAppInfo = mFinalAppsData.mAppsList[GetRandomNumer()-1];
+            AppInfo tAppInfo = mFinalAppsData.mAppsList[GetRandomNumer()-1];
 
             // Feature graphics are downloaded once and kept on the app info, so later picks of the
             // same game skip the download.

@@ -103,12 +103,12 @@ public class GameManager : MonoBehaviour
 	
 	public void MuteBGSound()
 	{
-		gameObject.gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = true;
+		gameObject.GetComponent<AudioSource>().mute = true;
 	}
 	
 	public void UnMuteBgSound()
 	{
-		gameObject.gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = false;
+		gameObject.GetComponent<AudioSource>().mute = false;
 	}
 	
 	public void CheckForFirstTime()

@@ -276,9 +276,6 @@ public class GameOverScreen : GUIItemsManager {
 		// The stamp fades in and drops to z = 5 over 0.5 s after a 0.2 s delay.
 		if(obj.GetComponent<GUITexture>().texture!=null)
 		{
-			float width = obj.GetComponent<GUITexture>().texture.width;
-			float height = obj.GetComponent<GUITexture>().texture.height;
-			float screenYaspectratio = Screen.height/1024.0f;
 			Animations.Fade(obj,0.0f,1.0f,0.5f,0.2f,_EaseType.linear);
 			Animations.Move(obj,obj.transform.position,new Vector3(obj.transform.position.x,
 			                                                       obj.transform.position.y,

@@ -15,15 +15,12 @@ namespace CJSON
 		
 		public static string encode (object o )
 		{
-			JSONObject obj =jsonObjectify (o);
-			string str = obj.print ();
-			return str;
+			return jsonObjectify (o).print ();
 		}
 
 		public static JSONObject decode(string encodedStr)
 		{
-			JSONObject obj =new JSONObject(encodedStr);
-			return obj;
+			return new JSONObject(encodedStr);
 		}
 		/// <summary>
 		/// Only exact types match: string, ArrayList, Dictionary&lt;string,object&gt;, bool and
