@@ -222,7 +222,7 @@ public class BallMovement : MonoBehaviour
 				mbrun= false;
 				return;
 			}
-			ActivateTrialOnBall();
+			ActivateTrailOnBall();
             if(mbrelease)
             {
                 transform.GetComponent<Rigidbody>().isKinematic=false;
@@ -462,12 +462,12 @@ public class BallMovement : MonoBehaviour
 		return _bstopPlay;
 	}
 
-	public void DeactiveTrialOnBall()
+	public void DeactivateTrailOnBall()
 	{
 		gameObject.GetComponent<TrailRenderer>().enabled = false;
 	}
 
-	void ActivateTrialOnBall()
+	void ActivateTrailOnBall()
 	{
 		gameObject.GetComponent<TrailRenderer>().enabled = true;
 	}
@@ -475,7 +475,7 @@ public class BallMovement : MonoBehaviour
 	void ShowSkipButton()
 	{
 		playAreaMenuItem._playAreaMenuItem.DisablePauseBtn ();
-		playAreaMenuItem._playAreaMenuItem.ShowSkioBtn ();
+		playAreaMenuItem._playAreaMenuItem.ShowSkipBtn ();
 	}
 
 	public void HideSkipButton()

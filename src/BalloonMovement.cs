@@ -67,7 +67,7 @@ public class BalloonMovement : MonoBehaviour {
 		}
 	}
 
-	void ResetRightStartEndPositon(Vector3 pos)
+	void ResetRightStartEndPosition(Vector3 pos)
 	{
 		mV3StartingRightPos = pos;
 		// This subtracts the offset and uses 30 instead of 40, so the end point differs from the
@@ -75,7 +75,7 @@ public class BalloonMovement : MonoBehaviour {
 		mV3EndingRightPos = mV3StartingRightPos - new Vector3(30,-2,-20);
 	}
 
-	void ResetLeftStartEndPositon(Vector3 pos)
+	void ResetLeftStartEndPosition(Vector3 pos)
 	{
 		mV3StartingLeftPos = pos;
 		mV3EndingLeftPos =mV3StartingLeftPos + new Vector3(30,-2,-20);

@@ -57,7 +57,7 @@ public class CashPlayModeHandler : MonoBehaviour
     /// Must run before mSetActive, which uses these references without checking them. All three
     /// buttons start enabled.
     /// </summary>
-    public void SetRefarnceOfGameOverBtn(GUIItemButton pRePlay, GUIItemButton pMenu, GUIItemButton pGameCentre, ScreenManager pSMRef)
+    public void SetReferenceOfGameOverBtn(GUIItemButton pRePlay, GUIItemButton pMenu, GUIItemButton pGameCentre, ScreenManager pSMRef)
     {
         this.mRePlay = pRePlay;
         this.mMenu = pMenu;

@@ -10,7 +10,7 @@ public class CreateObstacle : MonoBehaviour
 {
     private Ray mray;
     private RaycastHit mhit;
-    private int mObstcleCount;
+    private int mObstacleCount;
     private float mfWindVelocity;
     private Vector3 mvplayAreaPos;
     public Material[] _marrGrassMat;
@@ -310,7 +310,7 @@ public class CreateObstacle : MonoBehaviour
     /// </summary>
     public void GenerateObstacle(string type)
     {
-        ++this.mObstcleCount;
+        ++this.mObstacleCount;
         if (type == "Cube")
         {
             if (this.mcube == null)

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using LitJson;
 
 [System.Serializable]
-public class PlatformURL // For calling the platfom specific json files
+public class PlatformURL // For calling the platform specific json files
 {
     [SerializeField]
     private PlatformType mPlatformType;
@@ -152,7 +152,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
     [SerializeField]
     private List<PlatformURL> mPlatformURLS;
 
-    private PlatformType mCurrentPlatfom;
+    private PlatformType mCurrentPlatform;
 
     [SerializeField]
     private bool _IsDebugMode;
@@ -222,13 +222,13 @@ public class CrossPromotionAppsHandler : MonoBehaviour
     {
         // Platform is fixed to Android here, so only an entry for that platform can supply the
         // JSON URL.
-        mCurrentPlatfom = PlatformType.ANDROID;
+        mCurrentPlatform = PlatformType.ANDROID;
 
         // Takes the first entry whose platform matches; entries for other platforms return an
         // empty string.
         foreach (PlatformURL _url in mPlatformURLS)
         {
-            jsonFileURL = _url.URL(mCurrentPlatfom);
+            jsonFileURL = _url.URL(mCurrentPlatform);
 
             if (jsonFileURL != string.Empty)
             {
@@ -312,7 +312,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
 
             // Landscape screens get the landscape feature graphic, portrait and square screens the
             // portrait one.
-            if(DeviceOrientation())
+            if(IsLandscape())
             {
                 TempAppInfo._FeatureGraphicsURL = pJsonList[i].GetField("large_landscape").str;
             }
@@ -435,7 +435,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
     /// <summary>
     /// True when the screen is wider than tall, e.g. 1920 by 1080 gives 1.78.
     /// </summary>
-    bool DeviceOrientation()
+    bool IsLandscape()
     {
         float deviceAspectRatio = (float)Screen.width / (float)Screen.height;
         if (deviceAspectRatio > 1)
@@ -490,7 +490,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
         {
             mCallBack = pCallback;
             // The shuffled numbers run from 1, so 1 is subtracted to get the list index.
-            AppInfo tAppInfo = mFinalAppsData.mAppsList[GetRandomNumer()-1];
+            AppInfo tAppInfo = mFinalAppsData.mAppsList[GetRandomNumber()-1];
 
             // Feature graphics are downloaded once and kept on the app info, so later picks of the
             // same game skip the download.
@@ -521,7 +521,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
     /// Draws without repeats: each game is shown once before any repeats, then the pool is refilled
     /// and shuffled.
     /// </summary>
-    private int GetRandomNumer()
+    private int GetRandomNumber()
     {
         if (RandomNumbers.Count.Equals(0))
             SetRandomNumbers(miPromotedGameCount);

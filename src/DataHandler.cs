@@ -7,7 +7,7 @@ using UnityEngine;
 public static class DataHandler
 {
     private static bool mbgamePlayInstructionShown;
-    private static bool mbHoleInOneInstructinShown;
+    private static bool mbHoleInOneInstructionShown;
     private static bool mbExtraLifeInstructionShown;
     private static bool mbTimeTrialInstructionShown;
     public static bool _bInitialDelay = true;
@@ -78,12 +78,12 @@ public static class DataHandler
 
     public static void SetHoleInOneInstructionShown(bool isShown)
     {
-        DataHandler.mbHoleInOneInstructinShown = isShown;
+        DataHandler.mbHoleInOneInstructionShown = isShown;
     }
 
     public static bool GetHoleInOneInstructionShown()
     {
-        return DataHandler.mbHoleInOneInstructinShown;
+        return DataHandler.mbHoleInOneInstructionShown;
     }
 
     public static void SetTimeTrialInstructionShown(bool isShown)

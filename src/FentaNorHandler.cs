@@ -37,7 +37,7 @@ public class FentaNorHandler : MonoBehaviour
 		GameObject goGameOver = GameObject.Find("GameCompleteScreen");
 		if (bCanPlayAgain && goGameOver != null)
 		{
-			goGameOver.GetComponent<GameOverScreen>().EnableButtton();
+			goGameOver.GetComponent<GameOverScreen>().EnableButton();
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class GameOverScreen : GUIItemsManager {
 		InitialSettings ();
 		SubmitScore();
 
-		CashPlayModeHandler.Instance.SetRefarnceOfGameOverBtn(_btnRestart,_btnHome,_btnCashPlay,_screenManager);
+		CashPlayModeHandler.Instance.SetReferenceOfGameOverBtn(_btnRestart,_btnHome,_btnCashPlay,_screenManager);
 
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
 		ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, string.Empty);
@@ -67,7 +67,7 @@ public class GameOverScreen : GUIItemsManager {
 
 	public  void PlayButtonEnable(){
 		// The button only returns once the handler reports that a replay is available;
-		// EnableButtton waits 2 seconds before checking.
+		// EnableButton waits 2 seconds before checking.
 		if (FentaNorHandler.Instance._PlayAgainLoad) {
 			_PlayButton.SetActive (true);
 			_PlayButton.GetComponent<GUITexture> ().enabled = true;
@@ -75,7 +75,7 @@ public class GameOverScreen : GUIItemsManager {
 		}
 	}
 	
-	public void EnableButtton(){
+	public void EnableButton(){
 		Invoke ("PlayButtonEnable", 2.0f);
 	}
 	

@@ -218,7 +218,7 @@ public class LevelManager : MonoBehaviour {
 
 		if (BallMovement._ballMovement != null) {
 				BallMovement._ballMovement.OnStart (iLevelObsLoadIndex);
-				BallMovement._ballMovement.DeactiveTrialOnBall ();
+				BallMovement._ballMovement.DeactivateTrailOnBall ();
 		}
 	}
 	

@@ -66,7 +66,7 @@ public class MainMenuScreen :GUIItemsManager
 	{
 		Init();
         i++;
-        Debug.Log("bdshjbjh....." + i);
+        Debug.Log("MainMenuScreen Start : " + i);
         ExternalInterfaceHandler.Instance.ExternalBackGroundAds=eEXTERNAL_BackGround_FullAds.Activate;
 	   
 	    mbCrossPromotion = false;	
@@ -121,7 +121,7 @@ public class MainMenuScreen :GUIItemsManager
 
             // In sports mode the back button's GUIItemButton is enabled only after a 2 second
             // delay.
-            Invoke("BackButttonEnable", 2.0f);
+            Invoke("BackButtonEnable", 2.0f);
         }
         else
         {
@@ -149,7 +149,7 @@ public class MainMenuScreen :GUIItemsManager
         _PlayBtn.gameObject.SetActive(false);
     }
 
-    public void BackButttonEnable()
+    public void BackButtonEnable()
     {
         _BackButton.GetComponent<GUIItemButton>().enabled = true;
     }

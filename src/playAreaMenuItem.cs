@@ -407,7 +407,7 @@ public class playAreaMenuItem : GUIItemsManager
 			mgoPopUpManager.GetComponent<ScreenManager>().LoadScreen("ShopInfo");
 		}
 	}
-	public void ShowSkioBtn()
+	public void ShowSkipBtn()
 	{
 		_goSkipBtn.SetActive(true);
 	}
@@ -600,16 +600,16 @@ public class playAreaMenuItem : GUIItemsManager
 	/// Sets the item position on ads status.
 	/// </summary>
 	/// <param name="obj">Object.</param>
-	/// <param name="currentScoreTextPos">Current score text position.</param>
-	private void SetItemPositionOnAdsStatus( GameObject obj , Vector3 currentScoreTextPos)
+	/// <param name="pos">Position.</param>
+	private void SetItemPositionOnAdsStatus( GameObject obj , Vector3 pos)
 	{
 		// Nothing moves when the best score or time bar is not assigned. Entry and exit animation
 		// end points are set too, so the animations finish at the new place.
 		if(_goBestScoreTimeBar != null)
 		{
-			obj.transform.position = currentScoreTextPos;
-			obj.GetComponent<MenuItemEntryAnim>()._EndPos = currentScoreTextPos;
-			obj.GetComponent<MenuItemExitAnim>()._EndPos = currentScoreTextPos;
+			obj.transform.position = pos;
+			obj.GetComponent<MenuItemEntryAnim>()._EndPos = pos;
+			obj.GetComponent<MenuItemExitAnim>()._EndPos = pos;
 		}
 	}
 	
