@@ -317,8 +317,8 @@ public class BallMovement : MonoBehaviour
 	
 	public void IncreasetimeCount()
 	{
-		playAreaMenuItem._playAreaMenuItem.SetTimer(0,60);
-		ScoreUpdates._scoreUpdates.UpdateTimeOnPurchase (60);
+		playAreaMenuItem._playAreaMenuItem.SetTimer(0,ScoreUpdates.TIME_TRIALS_SECONDS);
+		ScoreUpdates._scoreUpdates.UpdateTimeOnPurchase (ScoreUpdates.TIME_TRIALS_SECONDS);
 		
 		OnGameResume();
 	}

@@ -132,7 +132,7 @@ public class CrossPromotionAppsHandler : MonoBehaviour
         }
     }
 
-    // Creating object of PromotedApps. This objected is used in that script only
+    // Creating object of PromotedApps. This object is used in that script only
     [SerializeField]
     private PromotedApps mFinalAppsData = new PromotedApps();
 

@@ -196,7 +196,7 @@ public class MainMenuScreen :GUIItemsManager
   
 	}
 	/// <summary>
-	/// Ons the selected event.
+	/// Handles the selected item.
 	/// </summary>
 	/// <param name="item">Item.</param>
 	public override void OnSelectedEvent(GUIItem item)
@@ -340,7 +340,7 @@ public class MainMenuScreen :GUIItemsManager
 	}
 
 	/// <summary>
-	/// Initials the settings.
+	/// Sets up the initial settings.
 	/// </summary>
 	private void InitialSettings()
 	{
@@ -374,7 +374,7 @@ public class MainMenuScreen :GUIItemsManager
 	}
 	#region SOUND
 	/// <summary>
-	/// Plaies the menu sound.
+	/// Plays the menu sound.
 	/// </summary>
 	private void PlayMenuSound()
 	{
@@ -383,14 +383,14 @@ public class MainMenuScreen :GUIItemsManager
 		
 	}
 	/// <summary>
-	/// Modetitles the sount.
+	/// Plays the mode title sound.
 	/// </summary>
 	private void ModeTitleSount()
 	{
 		SoundHandler._cs_soundHandler.PlaySound("modetitle");
 	}
 	/// <summary>
-	/// Menus the btn anim sound.
+	/// Plays the menu button animation sound.
 	/// </summary>
 	private void MenuBtnAnimSound()
 	{
@@ -407,7 +407,7 @@ public class MainMenuScreen :GUIItemsManager
 	}
 	
 	/// <summary>
-	/// uns the mute sound.
+	/// Unmutes the sound.
 	/// </summary>
 	private void UnMuteSound()
 	{

@@ -17,7 +17,7 @@ public class Obstacle : MonoBehaviour {
 	/// <summary>
 	/// Sets the type of the obstacle.
 	/// </summary>
-	/// <param name="eVal">E value.</param>
+	/// <param name="eVal">Obstacle type.</param>
 	public void SetObstacleType(eObstacleType eVal)
 	{
 		eTypeVal = eVal;

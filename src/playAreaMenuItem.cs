@@ -199,7 +199,7 @@ public class playAreaMenuItem : GUIItemsManager
 
 	}
 	/// <summary>
-	/// Modes the initial setting.
+	/// Sets up the items for the chosen mode.
 	/// </summary>
 	void ModeInitialSetting()
 	{
@@ -257,7 +257,7 @@ public class playAreaMenuItem : GUIItemsManager
 			_goNoOfRounds.GetComponent<GUITexture>().texture = _tRoundInBlue;
 			// Time Trials always starts at 0 minutes 60 seconds, and the timer starts running
 			// right away.
-			SetTimer(0,60);
+			SetTimer(0,ScoreUpdates.TIME_TRIALS_SECONDS);
 			UpdateBestTime();
 		}
 		// Positioning depends on the mode chosen above, so it runs after the mode branches.
@@ -270,7 +270,7 @@ public class playAreaMenuItem : GUIItemsManager
 	/// <summary>
 	/// Updates the live count.
 	/// </summary>
-	/// <param name="iNoOflives">I no oflives.</param>
+	/// <param name="iNoOflives">Number of lives.</param>
 	public void UpdateLiveCount(int iNoOflives)
 	{
 		Debug.Log("Number Of Lives : " + iNoOflives);
@@ -353,7 +353,7 @@ public class playAreaMenuItem : GUIItemsManager
 	/// <summary>
 	/// Updates the timer.
 	/// </summary>
-	/// <param name="iSec">I sec.</param>
+	/// <param name="iSec">Seconds.</param>
 	public void UpdateTimer(int iSec)
 	{		
 		if(csTimer)
@@ -382,7 +382,7 @@ public class playAreaMenuItem : GUIItemsManager
 	}
 
 	/// <summary>
-	/// Displaies the pop up.
+	/// Displays the pop up.
 	/// </summary>
 	/// <param name="name">Name.</param>
 	public void DisplayPopUp(string name)
@@ -450,7 +450,7 @@ public class playAreaMenuItem : GUIItemsManager
 	{
 	}
 	/// <summary>
-	/// Bonuses the time animation.
+	/// Plays the bonus time animation.
 	/// </summary>
 	public void BonusTimeAnimation()
 	{
@@ -516,7 +516,7 @@ public class playAreaMenuItem : GUIItemsManager
 	}
 
 	/// <summary>
-	/// Settingses the on ads remove.
+	/// Places the top row items for the ads status.
 	/// </summary>
 	public void SettingsOnAdsRemove()
     {

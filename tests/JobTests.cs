@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, through the start as a player drives it.</summary>
+/// <summary>One test a job, through the start as a player drives it.</summary>
 public class JobTests
 {
 	static void InOrder(string output, params string[] parts)
